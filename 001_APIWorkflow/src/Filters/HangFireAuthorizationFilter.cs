@@ -1,0 +1,13 @@
+using Hangfire.Annotations;
+using Hangfire.Dashboard;
+
+namespace API.Workflow.Filters
+{
+    public class HangFireAuthorizationFilter : IDashboardAuthorizationFilter
+    {
+        public bool Authorize([NotNull] DashboardContext context)
+        {
+            return true;
+        }
+    }
+}

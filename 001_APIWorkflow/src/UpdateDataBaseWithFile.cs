@@ -1,0 +1,154 @@
+using AutoMapper;
+using BLL.Workflow.AppServices;
+using FluentValidation.AspNetCore;
+using Hangfire;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http.Features;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using Newtonsoft.Json;
+using System;
+using System.IO;
+using System.Linq;
+using System.Data;
+using System.Text.RegularExpressions;
+using Newtonsoft.Json.Serialization;
+using API.Workflow.Infrastructure.Integration;
+using Microsoft.Extensions.Hosting;
+using SharedKernel.Global;
+using Microsoft.Extensions.Configuration.UserSecrets;
+using DAL.Workflow.ApplicationContext;
+using System.Drawing;
+
+namespace API.Workflow
+{
+    public static class UpdateDataBaseWithFile
+    {
+        public static void Update()
+        {
+
+            try
+            {
+                string SqlScriptFolderPath = AppConfiguration.SqlScriptFolderPath;
+                DirectoryInfo d = new DirectoryInfo(SqlScriptFolderPath);
+                var allFiles = d.GetFiles("*.txt"); //Getting Text files
+                if (allFiles.Length == 0)
+                    return;
+                var sortedFiles = allFiles.OrderBy(p => int.Parse(p.Name.Split('-')[1].Split('.')[0])).ToList();
+                DAL.Workflow.IRepositories.IDatabaseConfigurationRepo databaseConfigurationRepo = new DAL.Workflow.Repositories.DatabaseConfigurationRepo();
+                databaseConfigurationRepo.CreateConfigurationUpdatesTable();
+                var updatedNoLst = databaseConfigurationRepo.GetConfigurationUpdateNumbers();
+                sortedFiles = sortedFiles.Where(x => !updatedNoLst.Contains(Convert.ToInt16(x.Name.Split('-')[1].Split('.')[0]))).ToList();
+
+                foreach (FileInfo file in sortedFiles)
+                {
+                    string filePath = SqlScriptFolderPath + file.Name;
+                    try
+                    {
+                        databaseConfigurationRepo.ExecuteFile(File.ReadAllText(filePath));
+                    }
+                    catch (Exception ex)
+                    {
+                        if (File.ReadAllText(filePath).Length > 0)
+                        {
+                            string script = File.ReadAllText(filePath);
+                            string[] commands = Regex.Split(script, @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase);
+                            foreach (string commandText in commands)
+                            {
+                                try
+                                {
+                                    databaseConfigurationRepo.UpdateDatabase(commandText);
+                                }
+                                catch { }
+                            }
+
+                        }
+                    }
+
+
+                    var UpdateNo = Convert.ToInt16(file.Name.Split('-')[1].Split('.')[0]);
+                    DateTime UpdateDate = DateTime.Now;
+                    databaseConfigurationRepo.SaveConfigurationUpdate(UpdateNo, UpdateDate);
+
+                }
+            }
+            catch (Exception ex) { }
+
+        }
+
+        public static void CopyEmpPicture()
+        {
+            try
+            {
+                var ErpImages = AppConfiguration.ErpPhysicalPath;
+                foreach (var item in ConnectionManager.BranchLst)
+                {
+                    var clientPath = ErpImages + "_DC/" + item.DCenterFolderName + "/EmployeesImage";
+
+                    if (!Directory.Exists(clientPath))
+                    {
+                        Directory.CreateDirectory(clientPath);
+                    }
+
+                    var dirEmployees = Directory.GetDirectories(clientPath);
+
+                    foreach (var dir1 in dirEmployees)
+                    {
+                        try
+                        {
+                            var dirEmployeeCode = new DirectoryInfo(dir1).Name;
+                            int? EmpCode = null;
+                            Guid? UserId = null;
+                            if (int.TryParse(dirEmployeeCode, out int tmpIntEmpCode))
+                            {
+                                EmpCode = tmpIntEmpCode;
+                            }
+                            else if (Guid.TryParse(dirEmployeeCode, out Guid tmpGuidUserId))
+                            {
+                                UserId = tmpGuidUserId;
+                            }
+                            else
+                            {
+                                continue;
+                            }
+
+                            var employeeFiles = Directory.GetFiles(dir1);
+                            foreach (var file in employeeFiles)
+                            {
+
+                                var fileName = @"" + dir1 + "/1.png";
+
+                                var actualfileName = System.IO.Path.GetFileName(file);
+                                if (actualfileName.ToLower() != "0.Png".ToLower() || File.Exists(fileName))
+                                    continue;
+
+                                var imageName = Path.GetFileNameWithoutExtension(file);
+                                var pathToFile = Path.GetDirectoryName(file);
+
+                                Image myImage = Image.FromFile(file);
+
+                                Image thumb = ResizeImage(myImage, new Size(40, 55));
+                                thumb.Save(dir1 + "/1.png", System.Drawing.Imaging.ImageFormat.Png);
+
+                                thumb.Dispose();
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                        }
+                    }
+                }
+
+
+
+            }
+            catch (Exception ex) { }
+        }
+
+        public static Image ResizeImage(Image imgToResize, Size size)
+        {
+            Bitmap b = new Bitmap(imgToResize,size);
+            return b;
+        }
+    }
+}
