@@ -13,7 +13,6 @@ using System.Linq;
 using System.Data;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json.Serialization;
-using API.Workflow.Infrastructure.Integration;
 using Microsoft.Extensions.Hosting;
 using SharedKernel.Global;
 using Microsoft.Extensions.Configuration.UserSecrets;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using DAL.Workflow;
-using Logging;
 using Newtonsoft.Json;
 using System.Threading.Tasks;
 using DAL.Workflow.BasicData;

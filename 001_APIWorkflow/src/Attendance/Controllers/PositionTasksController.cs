@@ -2,7 +2,6 @@ using BLL.Workflow._IAppServices.AttendanceRequests;
 using Models.Workflow;
 using Models.Workflow.AttendanceRequests.Dto;
 using Newtonsoft.Json;
-using SharedKernel.Global.AuthAttribute;
 using SharedKernel.Global.Exceptions;
 using System;
 using System.Collections.Generic;

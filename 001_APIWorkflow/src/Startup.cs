@@ -1,5 +1,10 @@
 using AutoMapper;
+using BLL.Workflow._IAppServices.Academic;
+using BLL.Workflow._IAppServices.AttendanceRequests;
 using BLL.Workflow.AppServices;
+using BLL.Workflow.AppServices.Academic;
+using BLL.Workflow.AppServices.AttendanceRequests;
+using BLL.Workflow.Helper;
 using DAL.Workflow;
 using DAL.Workflow.ApplicationContext;
 using Hangfire;
@@ -25,9 +30,9 @@ using System.Linq;
 
 namespace API.Workflow
 {
-    public class StartupX
+    public class Startup
     {
-        public StartupX(IConfiguration configuration)
+        public Startup(IConfiguration configuration)
         {
             Configuration = configuration;
         }
@@ -55,6 +60,11 @@ namespace API.Workflow
             services.AddAutoMapper(typeof(Startup));
             services.AddScoped<IUnitOfWork, UnitOfWork>();
             services.AddScoped<IIntegrationManagerForCore, IntegrationManagerForCore>();
+            services.AddScoped<IRazorTemplateEngine, RazorTemplateEngine>();
+            services.AddScoped<IPositionTaskAppService, PositionTaskAppService>();
+            services.AddScoped<IAcademicActivityTypeAppService, AcademicActivityTypeAppService>();
+            services.AddScoped<IFingerprintsOutsideProjectAppService, FingerprintsOutsideProjectAppService>();
+            services.AddResponseCompression();
             services.AddSwaggerGen(c =>
             {
                 c.SwaggerDoc("v1", new Microsoft.OpenApi.Models.OpenApiInfo { Title = "Workflow API", Version = "v1" });
@@ -93,7 +103,7 @@ namespace API.Workflow
             services.Configure<AppSettings>(Configuration.GetSection("ConnectionData"));
 
         }
-        public async System.Threading.Tasks.Task ConfigureAsync(IApplicationBuilder app, IWebHostEnvironment env)
+        public void Configure(IApplicationBuilder app, IWebHostEnvironment env)
         {
             if (env.IsDevelopment())
             {
@@ -148,7 +158,7 @@ namespace API.Workflow
 
             if (Configuration.GetValue<bool>("ConnectionData:SyncHRApproval"))
             {
-                app.UseHangfireDashboard("/dashboard");
+                app.UseHangfireDashboard("/dashboard", new DashboardOptions { Authorization = new[] { new Filters.HangFireAuthorizationFilter() } });
             }
             app.UseEndpoints(endpoints =>
             {

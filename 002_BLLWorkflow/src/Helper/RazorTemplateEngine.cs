@@ -1,0 +1,10 @@
+namespace BLL.Workflow.Helper
+{
+    public interface IRazorTemplateEngine
+    {
+    }
+
+    public class RazorTemplateEngine : IRazorTemplateEngine
+    {
+    }
+}
