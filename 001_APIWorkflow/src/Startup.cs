@@ -132,7 +132,8 @@ namespace API.Workflow
                     CultureInfo.CurrentUICulture = ci;
                 }
 
-                tenant.DbServer = context.Request.Headers["dbServer"].FirstOrDefault();
+                var fileBaseDbServer = Configuration["ConnectionData:ServerName"];
+                tenant.DbServer = string.IsNullOrWhiteSpace(fileBaseDbServer) ? context.Request.Headers["dbServer"].FirstOrDefault() : fileBaseDbServer;
                 tenant.DbName = context.Request.Headers["dbName"].FirstOrDefault();
                 tenant.LogDbName = context.Request.Headers["logDbName"].FirstOrDefault();
                 tenant.ClientCode = int.TryParse(context.Request.Headers["ClientCode"], out int iClientCode) ? iClientCode : 0;

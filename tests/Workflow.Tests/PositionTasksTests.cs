@@ -1,3 +1,4 @@
+using DAL.Workflow.ApplicationContext;
 using Models.Workflow.AttendanceRequests.Dto;
 using System.Collections.Generic;
 using System.Linq;
@@ -116,12 +117,14 @@ namespace Workflow.Tests
         }
 
         [Fact]
-        public async Task ATenantsTasks_StayInItsOwnDatabase()
+        public async Task ATenantsTasks_StayInItsOwnDatabaseOnTheConfiguredServer()
         {
             var a = _factory.NewTenant();
             var b = _factory.NewTenant();
+            b.DefaultRequestHeaders.Add("dbServer", "elsewhere");
             await Add(a, "P1", "Review");
             await Add(b, "P1", "Filing");
+            Assert.DoesNotContain(ConnectionManager.BranchLst, x => x.ConnectionString.Contains("elsewhere"));
 
             Assert.Equal("Review", (await a.GetFromJsonAsync<List<PositionTasksDto>>(Url + "/GetPositionTasksList")).Single().TaskName);
             Assert.Equal("Filing", (await b.GetFromJsonAsync<List<PositionTasksDto>>(Url + "/GetPositionTasksList")).Single().TaskName);
