@@ -18,12 +18,13 @@ using SharedKernel.Global;
 using Microsoft.Extensions.Configuration.UserSecrets;
 using DAL.Workflow.ApplicationContext;
 using System.Drawing;
+using Microsoft.Extensions.Logging;
 
 namespace API.Workflow
 {
     public static class UpdateDataBaseWithFile
     {
-        public static void Update()
+        public static void Update(ILogger logger)
         {
 
             try
@@ -52,14 +53,17 @@ namespace API.Workflow
                         {
                             string script = File.ReadAllText(filePath);
                             string[] commands = Regex.Split(script, @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase);
-                            foreach (string commandText in commands)
+                            Exception commandError = null;
+                            foreach (string commandText in commands.Where(x => !string.IsNullOrWhiteSpace(x)))
                             {
                                 try
                                 {
                                     databaseConfigurationRepo.UpdateDatabase(commandText);
                                 }
-                                catch { }
+                                catch (Exception commandException) { commandError ??= commandException; }
                             }
+                            if (commandError != null)
+                                throw commandError;
 
                         }
                     }
@@ -71,7 +75,7 @@ namespace API.Workflow
 
                 }
             }
-            catch (Exception ex) { }
+            catch (Exception ex) { logger.LogError(ex, "Updating the database from the script files failed"); }
 
         }
 
@@ -124,7 +128,7 @@ namespace API.Workflow
                                 var imageName = Path.GetFileNameWithoutExtension(file);
                                 var pathToFile = Path.GetDirectoryName(file);
 
-                                Image myImage = Image.FromFile(file);
+                                using Image myImage = Image.FromFile(file);
 
                                 Image thumb = ResizeImage(myImage, new Size(40, 55));
                                 thumb.Save(dir1 + "/1.png", System.Drawing.Imaging.ImageFormat.Png);

@@ -4,6 +4,7 @@ using DAL.Workflow.ApplicationContext;
 using DAL.Workflow.Repositories;
 using Microsoft.Data.Sqlite;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
 using System;
 using System.Drawing;
 using System.IO;
@@ -64,19 +65,21 @@ namespace Workflow.Tests
         }
 
         [Fact]
-        public void Update_RunsEachNewScriptOnceInNumberOrder()
+        public void Update_RunsEachNewScriptOnceInNumberOrderAndRecordsNoFailedOne()
         {
             var folder = _factory.Root + "more-scripts/";
             var database = _factory.Root + "more";
             Directory.CreateDirectory(folder);
             File.WriteAllText(folder + "Update-10.txt", "INSERT INTO Employees VALUES (2)\nGO\nINSERT INTO Employees VALUES (3)\nGO\n");
             File.WriteAllText(folder + "Update-9.txt", "CREATE TABLE Employees (Code int); INSERT INTO Employees VALUES (1);");
+            File.WriteAllText(folder + "Update-11.txt", "INSERT INTO Nowhere VALUES (1)\nGO\n");
+            var logger = _factory.Services.GetRequiredService<ILogger<MaintenanceTests>>();
             AppConfiguration.SqlScriptFolderPath = folder;
             AppConfiguration.DatabaseConnection = "Server=localhost;Database=" + database;
             try
             {
-                UpdateDataBaseWithFile.Update();
-                UpdateDataBaseWithFile.Update();
+                UpdateDataBaseWithFile.Update(logger);
+                UpdateDataBaseWithFile.Update(logger);
                 Assert.Equal(new short[] { 9, 10 }, new DatabaseConfigurationRepo().GetConfigurationUpdateNumbers().OrderBy(x => x));
             }
             finally
@@ -84,6 +87,7 @@ namespace Workflow.Tests
                 LoadConfiguration();
             }
             Assert.Equal(3, Count(database, "Employees"));
+            Assert.Contains("Updating the database from the script files failed", _factory.Logs.Messages);
         }
 
         [Fact]
