@@ -85,6 +85,18 @@ namespace Workflow.Tests
             Stream closed = new MemoryStream();
             closed.Dispose();
             Assert.Throws<ArgumentException>(() => closed.ToArray());
+            var path = Path.GetTempFileName();
+            File.WriteAllBytes(path, new byte[] { 1, 2, 3, 4, 5 });
+            using (var shortReads = new ShortReadStream(path))
+                Assert.Equal(new byte[] { 1, 2, 3, 4, 5 }, shortReads.ToArray());
+        }
+
+        /// <summary>A stream that hands out at most two bytes a read, as network streams may.</summary>
+        private sealed class ShortReadStream : FileStream
+        {
+            public ShortReadStream(string path) : base(path, FileMode.Open) { }
+            public override int Read(byte[] buffer, int offset, int count) => base.Read(buffer, offset, Math.Min(count, 2));
+            public override int Read(Span<byte> buffer) => base.Read(buffer.Slice(0, Math.Min(buffer.Length, 2)));
         }
     }
 }

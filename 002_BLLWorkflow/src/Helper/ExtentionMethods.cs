@@ -68,7 +68,7 @@ namespace BLL.Workflow.Helper
             // Length.
             var readBuffer = new byte[s.Length];
 
-            s.Read(readBuffer, 0, readBuffer.Length);
+            s.ReadExactly(readBuffer, 0, readBuffer.Length);
 
             if (s.CanSeek)
             {
