@@ -83,12 +83,11 @@ namespace BLL.Workflow.Helper
     public class LookupResources
     {
         /// <summary>
-        /// All lookup lists are static fields evaluated once per process. Their names are captured
-        /// from the resource classes at that moment, so a later change of culture does not change
-        /// them. Every caller receives the same LookupDto instances, so changing a returned entry
-        /// changes it for all callers.
+        /// The lookup lists that read resources are built again on every call, so their names come
+        /// from the resource classes in the caller's culture, and each caller receives LookupDto
+        /// instances of its own.
         /// </summary>
-        private static readonly IReadOnlyList<LookupDto> _gregorianMonths =
+        private static IReadOnlyList<LookupDto> _gregorianMonths =>
             new List<LookupDto>
             {
                         new LookupDto { LookupCode = 1, LookupName = Models.Workflow.Resource.WorkflowCommonRes.January },
@@ -104,7 +103,7 @@ namespace BLL.Workflow.Helper
                         new LookupDto { LookupCode = 11, LookupName = Models.Workflow.Resource.WorkflowCommonRes.November },
                         new LookupDto { LookupCode = 12, LookupName = Models.Workflow.Resource.WorkflowCommonRes.December },
             };
-        private static readonly IReadOnlyList<LookupDto> _hijriMonths =
+        private static IReadOnlyList<LookupDto> _hijriMonths =>
             new List<LookupDto>
             {
                         new LookupDto { LookupCode = 1, LookupName = Models.Workflow.Resource.WorkflowCommonRes.Moharram },
@@ -124,20 +123,20 @@ namespace BLL.Workflow.Helper
         /// Codes here start at 0, while other lists start at 1. The codes are the values callers
         /// compare against, so they are kept as written rather than renumbered.
         /// </summary>
-        private static readonly IReadOnlyList<LookupDto> DirectionTypes =
+        private static IReadOnlyList<LookupDto> DirectionTypes =>
         new LookupDto[]
         {
                          new LookupDto { LookupCode = 0, LookupName = Models.Workflow.Resource.WorkflowCommonRes.DirectIN },
                          new LookupDto {LookupCode = 1, LookupName = Models.Workflow.Resource.WorkflowCommonRes.DirectOut },
         };
-        private static readonly IReadOnlyList<LookupDto> OvertimeDependOnType =
+        private static IReadOnlyList<LookupDto> OvertimeDependOnType =>
         new LookupDto[]
         {
                          new LookupDto { LookupCode = 0, LookupName = Models.Workflow.Resource.WorkflowCommonRes.DependOnAttendanceLabel },
                          new LookupDto {LookupCode = 1, LookupName = Models.Workflow.Resource.WorkflowCommonRes.DependOnVacationTimeLabel },
                          new LookupDto {LookupCode = 2, LookupName =  Models.Workflow.Resource.WorkflowCommonRes.DependOnMissionpermissionLabel },
         };
-        private static readonly IReadOnlyList<LookupDto> AllowanceType =
+        private static IReadOnlyList<LookupDto> AllowanceType =>
 
         new LookupDto[]
         {
@@ -145,7 +144,7 @@ namespace BLL.Workflow.Helper
                          new LookupDto {LookupCode = 1, LookupName = Models.Workflow.Resource.WorkflowCommonRes.Balance },
                          new LookupDto {LookupCode = 2, LookupName =  Models.Workflow.Resource.WorkflowCommonRes.MoneyAndBalance },
         };
-        private static readonly IReadOnlyList<LookupDto> BalanceDays =
+        private static IReadOnlyList<LookupDto> BalanceDays =>
         new LookupDto[]
         {
                          new LookupDto { LookupCode = 1, LookupName = Models.Workflow.Resource.WorkflowCommonRes.BalanceOneDay },
@@ -162,25 +161,25 @@ namespace BLL.Workflow.Helper
                          new LookupDto { LookupCode = 2, LookupName = "English", LookupNameAr = "إنجليزى" },
                          new LookupDto { LookupCode = 3, LookupName = "Arabic And English", LookupNameAr = "عربى وإنجليزى" },
         };
-        private static readonly IReadOnlyList<LookupDto> RecJobStatus =
+        private static IReadOnlyList<LookupDto> RecJobStatus =>
         new LookupDto[]
         {
                          new LookupDto { LookupCode = 1, LookupName =  Models.Workflow.Resource.WorkflowCommonRes.MsgInternal },
                          new LookupDto {LookupCode = 2, LookupName =  Models.Workflow.Resource.WorkflowCommonRes.MsgExternal },
         };
-        private static readonly IReadOnlyList<LookupDto> RequestType =
+        private static IReadOnlyList<LookupDto> RequestType =>
         new LookupDto[]
         {
                          new LookupDto { LookupCode = 0, LookupName = Models.Workflow.Resource.WorkflowCommonRes.Requests },
                          new LookupDto {LookupCode = 1, LookupName = Models.Workflow.Resource.WorkflowCommonRes.RequestsCancel },
         };
-        private static readonly IReadOnlyList<LookupDto> InstallmentTypes =
+        private static IReadOnlyList<LookupDto> InstallmentTypes =>
         new LookupDto[]
         {
                          new LookupDto { LookupCode = 1, LookupName =  Models.Workflow.Resource.WorkflowCommonRes.MsgWithInstallment },
                          new LookupDto {LookupCode = 2, LookupName =  Models.Workflow.Resource.WorkflowCommonRes.MsgWithOutInstallment },
         };
-        private static readonly IReadOnlyList<LookupDto> DisplayUserNameType =
+        private static IReadOnlyList<LookupDto> DisplayUserNameType =>
         new LookupDto[]
         {
                          new LookupDto { LookupCode = 1, LookupName =  Models.Workflow.Resource.WorkflowCommonRes.FromEmployees },
@@ -190,19 +189,19 @@ namespace BLL.Workflow.Helper
         /// These codes are 1 and -1 rather than a sequence, so nothing should treat them as indexes
         /// or assume they are positive.
         /// </summary>
-        private static readonly IReadOnlyList<LookupDto> BandSystemEffect =
+        private static IReadOnlyList<LookupDto> BandSystemEffect =>
         new LookupDto[]
         {
                          new LookupDto { LookupCode = 1, LookupName =  Models.Workflow.Resource.WorkflowCommonRes.EntitlementsLabel },
                          new LookupDto { LookupCode = -1, LookupName =  Models.Workflow.Resource.WorkflowCommonRes.DeductionsLabel },
         };
-        private static readonly IReadOnlyList<LookupDto> FinancialPaymentTypeRelatedLookup =
+        private static IReadOnlyList<LookupDto> FinancialPaymentTypeRelatedLookup =>
         new LookupDto[]
         {
                          new LookupDto { LookupCode = 1, LookupName =  Models.Workflow.FinancialRequests.Resource.LoanRequestRes.FinancialPaymentForEmployees},
                          new LookupDto { LookupCode = 2, LookupName =  Models.Workflow.FinancialRequests.Resource.LoanRequestRes.FinancialPaymentForHR },
         };
-        private static readonly IReadOnlyList<LookupDto> CostCenterRelated =
+        private static IReadOnlyList<LookupDto> CostCenterRelated =>
         new LookupDto[]
         {
                          new LookupDto { LookupCode = 1, LookupName =  Models.Workflow.FinancialRequests.Resource.LoanRequestRes.RelatedToEmployeeLabel },
@@ -212,27 +211,27 @@ namespace BLL.Workflow.Helper
         /// <summary>
         /// The codes are request main type values, so they follow the enum if its numbers change.
         /// </summary>
-        private static readonly IReadOnlyList<LookupDto> RelatedRequest =
+        private static IReadOnlyList<LookupDto> RelatedRequest =>
         new LookupDto[]
         {
                          new LookupDto { LookupCode = (int)Enums.WKF_REQUEST_MAIN_TYPE.ATTENDANCE, LookupName =  Models.Workflow.Resource.WorkflowCommonRes.RequestWorkingHoursLabel},
                          new LookupDto { LookupCode = (int)Enums.WKF_REQUEST_MAIN_TYPE.OVERTIME, LookupName =  Models.Workflow.Resource.WorkflowCommonRes.RequestMonthlyEffectsLabel},
         };
 
-        private static readonly IReadOnlyList<LookupDto> MaxRequestCountType =
+        private static IReadOnlyList<LookupDto> MaxRequestCountType =>
         new LookupDto[]
         {
                          new LookupDto { LookupCode = 1, LookupName =  Models.Workflow.Resource.WorkflowCommonRes.MsgMonth },
                          new LookupDto { LookupCode = 2, LookupName =  Models.Workflow.Resource.WorkflowCommonRes.MsgYear },
                          new LookupDto { LookupCode = 3, LookupName =  Models.Workflow.Resource.WorkflowCommonRes.MsgDurationWork },
         };
-        private static readonly IReadOnlyList<LookupDto> ScholarshipFor =
+        private static IReadOnlyList<LookupDto> ScholarshipFor =>
         new LookupDto[]
         {
                          new LookupDto { LookupCode = 1, LookupName =  Models.Workflow.Resource.WorkflowCommonRes.MsgPersonal },
                          new LookupDto { LookupCode = 2, LookupName =  Models.Workflow.Resource.WorkflowCommonRes.MsgFamily },
         };
-        private static readonly IReadOnlyList<LookupDto> OnboardingStatuses =
+        private static IReadOnlyList<LookupDto> OnboardingStatuses =>
         new LookupDto[]
         {
                     new LookupDto { LookupCode = 1, LookupName = Models.Workflow.Resource.WorkflowCommonRes.PendingLabel },
@@ -243,7 +242,7 @@ namespace BLL.Workflow.Helper
         /// Codes 1 to 10 run in the order the entries are listed. Code 5 pairs with the Org4 label,
         /// so each code is one higher than the number in its label from that point on.
         /// </summary>
-        private static readonly IReadOnlyList<LookupDto> OrganizationStructuresManagerName =
+        private static IReadOnlyList<LookupDto> OrganizationStructuresManagerName =>
         new LookupDto[]
         {
                          new LookupDto { LookupCode = 1, LookupName =  Models.Workflow.Resource.WorkflowCommonRes.SectionManagerLabel },
