@@ -23,9 +23,9 @@ namespace API.Workflow.Attendance.Controllers
         #endregion
 
         #region Constructors
-        public PositionTasksController(IPositionTaskAppService userAppService, IConfiguration configuration, IIntegrationManagerForCore integrationManager) : base(configuration, integrationManager)
+        public PositionTasksController(IPositionTaskAppService appService, IConfiguration configuration, IIntegrationManagerForCore integrationManager) : base(configuration, integrationManager)
         {
-            _appService = userAppService;
+            _appService = appService;
         }
         #endregion
 
@@ -69,8 +69,8 @@ namespace API.Workflow.Attendance.Controllers
         {
             try
             {
-                var research = _appService.GetById(id);
-                return GetOk(research);
+                var positionTask = _appService.GetById(id);
+                return GetOk(positionTask);
             }
             catch (Exception exp)
             {
@@ -85,8 +85,8 @@ namespace API.Workflow.Attendance.Controllers
         {
             try
             {
-                var research = _appService.Edit(value, id);
-                return GetOk(research);
+                var positionTask = _appService.Edit(value, id);
+                return GetOk(positionTask);
             }
             catch (Exception exp)
             {
@@ -100,8 +100,8 @@ namespace API.Workflow.Attendance.Controllers
         {
             try
             {
-                var research = _appService.Add(value);
-                return GetOk(research);
+                var positionTask = _appService.Add(value);
+                return GetOk(positionTask);
             }
             catch (Exception exp)
             {
