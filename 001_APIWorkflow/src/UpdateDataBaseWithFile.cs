@@ -30,8 +30,8 @@ namespace API.Workflow
             try
             {
                 string SqlScriptFolderPath = AppConfiguration.SqlScriptFolderPath;
-                DirectoryInfo d = new DirectoryInfo(SqlScriptFolderPath);
-                var allFiles = d.GetFiles("*.txt"); //Getting Text files
+                DirectoryInfo scriptFolder = new DirectoryInfo(SqlScriptFolderPath);
+                var allFiles = scriptFolder.GetFiles("*.txt"); //Getting Text files
                 if (allFiles.Length == 0)
                     return;
                 var sortedFiles = allFiles.OrderBy(p => int.Parse(p.Name.Split('-')[1].Split('.')[0])).ToList();
@@ -95,11 +95,11 @@ namespace API.Workflow
 
                     var dirEmployees = Directory.GetDirectories(clientPath);
 
-                    foreach (var dir1 in dirEmployees)
+                    foreach (var employeeDir in dirEmployees)
                     {
                         try
                         {
-                            var dirEmployeeCode = new DirectoryInfo(dir1).Name;
+                            var dirEmployeeCode = new DirectoryInfo(employeeDir).Name;
                             int? EmpCode = null;
                             Guid? UserId = null;
                             if (int.TryParse(dirEmployeeCode, out int tmpIntEmpCode))
@@ -115,23 +115,20 @@ namespace API.Workflow
                                 continue;
                             }
 
-                            var employeeFiles = Directory.GetFiles(dir1);
+                            var employeeFiles = Directory.GetFiles(employeeDir);
                             foreach (var file in employeeFiles)
                             {
 
-                                var fileName = @"" + dir1 + "/1.png";
+                                var fileName = employeeDir + "/1.png";
 
-                                var actualfileName = System.IO.Path.GetFileName(file);
-                                if (actualfileName.ToLower() != "0.Png".ToLower() || File.Exists(fileName))
+                                var actualfileName = Path.GetFileName(file);
+                                if (actualfileName.ToLower() != "0.png" || File.Exists(fileName))
                                     continue;
 
-                                var imageName = Path.GetFileNameWithoutExtension(file);
-                                var pathToFile = Path.GetDirectoryName(file);
+                                using Image picture = Image.FromFile(file);
 
-                                using Image myImage = Image.FromFile(file);
-
-                                Image thumb = ResizeImage(myImage, new Size(40, 55));
-                                thumb.Save(dir1 + "/1.png", System.Drawing.Imaging.ImageFormat.Png);
+                                Image thumb = ResizeImage(picture, new Size(40, 55));
+                                thumb.Save(fileName, System.Drawing.Imaging.ImageFormat.Png);
 
                                 thumb.Dispose();
                             }
@@ -150,8 +147,7 @@ namespace API.Workflow
 
         public static Image ResizeImage(Image imgToResize, Size size)
         {
-            Bitmap b = new Bitmap(imgToResize,size);
-            return b;
+            return new Bitmap(imgToResize, size);
         }
     }
 }
