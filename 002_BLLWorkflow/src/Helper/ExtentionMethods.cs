@@ -50,8 +50,7 @@ namespace BLL.Workflow.Helper
 
             // A MemoryStream returns its whole contents regardless of Position and leaves Position
             // unchanged. The seek-and-restore steps below are therefore skipped for it.
-            var ms = s as MemoryStream;
-            if (ms != null)
+            if (s is MemoryStream ms)
                 return ms.ToArray();
 
             long originalPosition = 0;
@@ -360,18 +359,16 @@ namespace BLL.Workflow.Helper
 
 
             // The current year is the pivot, and every other entry is an offset from it.
-            int index = lastLookupDto.LookupCode;
-
             // Starting at 1 keeps the current year from being added twice. The bound of 10 gives
             // nine years on each side.
             for (int i = 1; i < 10; i++)
             {
-                var backwardYear = new LookupDto { LookupCode = index - i, LookupName = (index - i).ToString(System.Globalization.CultureInfo.InvariantCulture) };
+                var backwardYear = new LookupDto { LookupCode = yearCode - i, LookupName = (yearCode - i).ToString(System.Globalization.CultureInfo.InvariantCulture) };
                 // Earlier years are inserted at the front so the list stays ascending without a
                 // sort. The current year ends up at index 9.
                 years.Insert(0, backwardYear);
 
-                var forwardYear = new LookupDto { LookupCode = index + i, LookupName = (index + i).ToString(System.Globalization.CultureInfo.InvariantCulture) };
+                var forwardYear = new LookupDto { LookupCode = yearCode + i, LookupName = (yearCode + i).ToString(System.Globalization.CultureInfo.InvariantCulture) };
                 years.Add(forwardYear);
             }
 
@@ -423,8 +420,7 @@ namespace BLL.Workflow.Helper
                 {
                     // The name is formatted with the current culture, unlike GetYears, which uses
                     // the invariant culture.
-                    LookupDto calculationNumberLookupDto = new LookupDto { LookupCode = i, LookupName = i.ToString() };
-                    calculationNumbers.Add(calculationNumberLookupDto);
+                    calculationNumbers.Add(new LookupDto { LookupCode = i, LookupName = i.ToString() });
                 }
             }
             return calculationNumbers;
